@@ -7,7 +7,7 @@ namespace SoltaNia
     public class FSUtils
     {
         public static string getAssemblyPath() {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar;
         }
 
         public static List<string> getDllList() {
@@ -21,7 +21,7 @@ namespace SoltaNia
         }
 
         private static string _getFamiliesSubDir() {
-            return "Families\\";
+            return "Families" + Path.DirectorySeparatorChar;
         }
 
         private static string _getDllsSubDir() {

@@ -77,6 +77,7 @@ namespace familyDllTemplate
             ret.filePath = FSUtils.getFamilyFullPath(DBUtils.getFamilyFile(familyGUID));
             ret.familyGUID = familyGUID;
             ret.entity = new Entity(CommonUtils.getSchema());
+            ret.symbolEntity = ret.entity;
             ret.thermoHead = "";
             ret.familySymbolDisplayNameSuffix = "";
 

@@ -350,17 +350,17 @@ namespace familyDllTemplate
                 MessageBox.Show("Необходимо ввести параметр \"Плотность жидкости\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (!CommonUtils.str2Double(dropString, out dropValue))
+            if (!CommonUtils.str2Double(dropString, ref dropValue))
             {
                 MessageBox.Show("Проверьте корректность параметра \"Перепад давления\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (!CommonUtils.str2Double(kvsString, out kvsValue))
+            if (!CommonUtils.str2Double(kvsString, ref kvsValue))
             {
                 MessageBox.Show("Проверьте корректность параметра \"Kvs\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (!CommonUtils.str2Double(densString, out densValue))
+            if (!CommonUtils.str2Double(densString, ref densValue))
             {
                 MessageBox.Show("Проверьте корректность параметра \"Плотность жидкости\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -396,17 +396,17 @@ namespace familyDllTemplate
             double kvsValue = 0.0;
             double densValue = 0.0;
 
-            if (!CommonUtils.str2Double(rateString, out rateValue))
+            if (!CommonUtils.str2Double(rateString, ref rateValue))
             {
                 MessageBox.Show("Проверьте корректность параметра \"Расход\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (!CommonUtils.str2Double(kvsString, out kvsValue))
+            if (!CommonUtils.str2Double(kvsString, ref kvsValue))
             {
                 MessageBox.Show("Проверьте корректность параметра \"Kvs\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (!CommonUtils.str2Double(densString, out densValue))
+            if (!CommonUtils.str2Double(densString, ref densValue))
             {
                 System.Windows.Forms.MessageBox.Show("Проверьте корректность параметра \"Плотность жидкости\"!", "Ошибка!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
@@ -454,7 +454,7 @@ namespace familyDllTemplate
                 return false;
             }
             double testKvs = 0.0;
-            if (!CommonUtils.str2Double(kvs.Text, out testKvs))
+            if (!CommonUtils.str2Double(kvs.Text, ref testKvs))
             {
                 MessageBox.Show("Проверьте корректность параметра \"Kvs\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -466,7 +466,7 @@ namespace familyDllTemplate
                 return false;
             }
             double testRate = 0.0;
-            if (!CommonUtils.str2Double(rate.Text, out testRate))
+            if (!CommonUtils.str2Double(rate.Text, ref testRate))
             {
                 MessageBox.Show("Проверьте корректность параметра \"Расход\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;

@@ -56,5 +56,10 @@ namespace familyDllTemplate
         /// Entity схемы, по-которой будет распознаваться семейства из меню пользователя.
         /// </summary>
         public Entity entity;
+
+        /// <summary>
+        /// Entity схемы для элемента, которому назначен новый тип.
+        /// </summary>
+        public Entity symbolEntity;
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Security.Permissions;
 
-using DataAccess;
 using SoltaNia;
 using familyDllTemplate;
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using familyDllTemplate;
-using SoltaNia.Devices;
 using SoltaNia;
-using SoltaNia.DataTypes;
 
 namespace familyDll
 {
