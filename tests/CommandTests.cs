@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using Autodesk.Revit.UI;
+using familyDllTemplate;
+using Xunit;
+
+namespace SoltaNia.Tests
+{
+    /// <summary>HwLibAddElemCommand in the Revit stand-in, with the catalog database.</summary>
+    public class CommandTests
+    {
+        private readonly Document doc = new Document();
+        private readonly UIApplication app;
+
+        public CommandTests()
+        {
+            app = new UIApplication(doc);
+        }
+
+        private Result execute(params Action<Form>[] steps)
+        {
+            Result result = Result.Failed;
+            Ui.drive(() =>
+            {
+                string message = "";
+                result = new HwLibAddElemCommand().Execute(new ExternalCommandData(app), ref message, new ElementSet());
+            }, steps);
+            return result;
+        }
+
+        private static Form dataForm(Form mainForm)
+        {
+            return (Form)Ui.get<Panel>(mainForm, "dataPanel").Controls[0];
+        }
+
+        private static void chooseFamily(Form mainForm, string name)
+        {
+            Ui.get<TextBox>(mainForm, "searchFamily").Text = name;
+            Assert.Equal(name, Ui.get<ListView>(mainForm, "families").SelectedItems[0].Text);
+        }
+
+        private FamilyInstance[] instances()
+        {
+            return new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToArray();
+        }
+
+        private static string value(Element e, string name)
+        {
+            return e.get_Parameter(name).AsString();
+        }
+
+        [Fact]
+        public void insertThenUpdateToAnotherType()
+        {
+            Result inserted = execute(main =>
+            {
+                chooseFamily(main, "V2000DUB");
+                dataForm_settings_TH form = (dataForm_settings_TH)dataForm(main);
+                form.familySymbols.SelectedIndex = 1;
+                form.basicSettings.SelectedItem = "2К";
+                form.thermoHead.SelectedItem = "T6001W0";
+                form.rate.Text = "100";
+                Ui.click(main, "insertButton");
+            }, main => Ui.click(main, "cancelButton"));
+
+            Assert.Equal(Result.Succeeded, inserted);
+            FamilyInstance placed = Assert.Single(instances());
+            Assert.Equal("V2000DUB15", placed.Symbol.Name);
+            Entity entity = placed.GetEntity(CommonUtils.getSchema());
+            Assert.Equal(DBUtils.getSingleValueStringOrEmpty("families", "GUID", "Name = 'V2000DUB'"), entity.Get<string>("familyGUID"));
+            Assert.Equal(DBUtils.getFamilySymbolsAndIDs(entity.Get<string>("familyGUID"))["V2000DUB15"], entity.Get<string>("familySymbolID"));
+            IDictionary<string, string> settings = familyTemplate.getSettingsDictFromEntity(entity);
+            Assert.Equal("2К", settings["basicSettings"]);
+            Assert.Equal("T6001W0", settings["thermoHead"]);
+            Assert.Equal("http://www.valves.example", value(placed.Symbol, "URL"));
+            Assert.Equal(0.6, placed.get_Parameter("Kvs").AsDouble(), 6);
+            Assert.Equal("100", value(placed, "Расход"));
+
+            app.ActiveUIDocument.Selection.SetElementIds(new[] { placed.Id });
+            Result updated = execute(main =>
+            {
+                Assert.Equal("Обновить", Ui.get<Button>(main, "insertButton").Text);
+                dataForm_settings_TH form = (dataForm_settings_TH)dataForm(main);
+                Assert.Equal("V2000DUB15", form.familySymbols.Text);
+                Assert.Equal("2К", form.basicSettings.Text);
+                Assert.Equal("T6001W0", form.thermoHead.Text);
+                Assert.Equal("100", form.rate.Text);
+                form.familySymbols.SelectedIndex = 2;
+                form.basicSettings.SelectedItem = "3К";
+                Ui.click(main, "insertButton");
+            }, main => Ui.click(main, "cancelButton"));
+
+            Assert.Equal(Result.Succeeded, updated);
+            Assert.Same(placed, Assert.Single(instances()));
+            Assert.Equal("V2000DUB20", placed.Symbol.Name);
+            entity = placed.GetEntity(CommonUtils.getSchema());
+            Assert.Equal(DBUtils.getFamilySymbolsAndIDs(entity.Get<string>("familyGUID"))["V2000DUB20"], entity.Get<string>("familySymbolID"));
+            Assert.Equal("3К", familyTemplate.getSettingsDictFromEntity(entity)["basicSettings"]);
+            Assert.Equal(0.8, placed.get_Parameter("Kvs").AsDouble(), 6);
+        }
+    }
+}
