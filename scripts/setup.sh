@@ -12,5 +12,5 @@ if [ -n "$missing" ]; then
     $sudo apt-get update -qq
     DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq $missing >/dev/null
 fi
-dotnet build "$root/HoneywellCatalog.sln" -nologo -v:q
+dotnet build "$root/HoneywellCatalog.sln" -nologo -v:q "-clp:ErrorsOnly;NoSummary"
 bash "$root/021_FamilyDLL/db/start-db.sh"

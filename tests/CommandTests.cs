@@ -102,5 +102,74 @@ namespace SoltaNia.Tests
             Assert.Equal("3К", familyTemplate.getSettingsDictFromEntity(entity)["basicSettings"]);
             Assert.Equal(0.8, placed.get_Parameter("Kvs").AsDouble(), 6);
         }
+    
+        private FamilyInstance placeWithoutEntity()
+        {
+            FamilySymbol symbol;
+            Assert.True(doc.LoadFamilySymbol(FSUtils.getFamilyFullPath("V2495DX.rfa"), "V2495DX020", out symbol));
+            app.ActiveUIDocument.PromptForFamilyInstancePlacement(symbol);
+            return instances().Last();
+        }
+
+        [Fact]
+        public void moreThanOneSelectedElementIsRefused()
+        {
+            app.ActiveUIDocument.Selection.SetElementIds(new[] { placeWithoutEntity().Id, placeWithoutEntity().Id });
+            System.IO.StringWriter console = new System.IO.StringWriter();
+            System.IO.TextWriter stdout = Console.Out;
+            Console.SetOut(console);
+            try
+            {
+                Assert.Equal(Result.Succeeded, execute());
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            Assert.Contains("Необходимо выбрать 1 элемент.", console.ToString());
+            Assert.Equal(2, instances().Length);
+        }
+
+        [Fact]
+        public void elementNotFromCatalogOpensInInsertMode()
+        {
+            app.ActiveUIDocument.Selection.SetElementIds(new[] { placeWithoutEntity().Id });
+            string text = "";
+            Assert.Equal(Result.Succeeded, execute(box => text = Ui.message(box), main =>
+            {
+                Assert.Equal("&Вставить в проект", Ui.get<Button>(main, "insertButton").Text);
+                Ui.click(main, "cancelButton");
+            }));
+            Assert.Contains("Выбранный элемент не из библиотеки Honeywell.", text);
+        }
+
+        [Fact]
+        public void flowDiagramIsShownOrSaidToBeMissing()
+        {
+            string guid = DBUtils.getSingleValueStringOrEmpty("families", "GUID", "Name = 'V2495DX'");
+            string id = DBUtils.getFamilySymbolsAndIDs(guid)["V2495DX020"];
+            Assert.True(DBUtils.setGraph(id, new System.Drawing.Bitmap(30, 20)));
+            string text = "";
+            try
+            {
+                execute(main =>
+                {
+                    chooseFamily(main, "V2495DX");
+                    Ui.click(main, "showGraphButton");
+                    diagramForm diagram = Application.OpenForms.OfType<diagramForm>().Single();
+                    Assert.Equal(new System.Drawing.Size(30, 20), diagram.diagram.Image.Size);
+                    Assert.EndsWith("V2495DX020", diagram.Text);
+                    diagram.Close();
+                    Db.execute("UPDATE familysymbols SET Graph = NULL, GraphSize = 0 WHERE ID = " + id);
+                    Ui.click(main, "showGraphButton");
+                    Ui.click(main, "cancelButton");
+                }, box => text = Ui.message(box));
+            }
+            finally
+            {
+                Db.execute("UPDATE familysymbols SET Graph = NULL, GraphSize = 0 WHERE ID = " + id);
+            }
+            Assert.Contains("Для данного типа нет диаграммы расхода.", text);
+        }
     }
 }

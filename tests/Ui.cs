@@ -19,35 +19,52 @@ namespace SoltaNia.Tests
             List<Exception> errors = new List<Exception>();
             int next = 0;
             Stopwatch clock = Stopwatch.StartNew();
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            List<Timer> timers = new List<Timer>();
+            Action poll = null;
+            // a new timer for each step: a timer does not tick again while its own step runs a nested dialog
+            poll = () =>
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (top == null || handled.Contains(top))
-                    return;
-                handled.Add(top);
-                top.VisibleChanged += (s2, e2) => { if (!top.Visible) handled.Remove(top); };
-                try
+                Timer timer = new Timer { Interval = 50 };
+                timers.Add(timer);
+                timer.Tick += (s, e) =>
                 {
-                    if (next >= steps.Length || clock.Elapsed.TotalSeconds > 60)
-                        throw new Exception("Непредусмотренный диалог: " + top.Text + " " + string.Join(" ", top.Controls.Cast<Control>().Select(c => c.Text)));
-                    steps[next++](top);
-                }
-                catch (Exception ex)
-                {
-                    errors.Add(ex);
-                    top.Close();
-                }
+                    List<Form> shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList();
+                    if (clock.Elapsed.TotalSeconds > 60 && shown.Count > 0)
+                    {
+                        errors.Add(new TimeoutException("Диалог не закрыт: " + shown.Last().Text));
+                        shown.Last().Close();
+                        return;
+                    }
+                    Form top = shown.LastOrDefault();
+                    if (top == null || handled.Contains(top))
+                        return;
+                    handled.Add(top);
+                    top.VisibleChanged += (s2, e2) => { if (!top.Visible) handled.Remove(top); };
+                    timer.Stop();
+                    poll();
+                    try
+                    {
+                        if (next >= steps.Length)
+                            throw new Exception("Непредусмотренный диалог: " + message(top));
+                        steps[next++](top);
+                    }
+                    catch (Exception ex)
+                    {
+                        errors.Add(ex);
+                        top.Close();
+                    }
+                };
+                timer.Start();
             };
-            timer.Start();
+            poll();
             try
             {
                 action();
             }
             finally
             {
-                timer.Stop();
-                timer.Dispose();
+                foreach (Timer timer in timers)
+                    timer.Dispose();
             }
             if (errors.Count > 0)
                 throw new AggregateException(errors);
@@ -67,7 +84,8 @@ namespace SoltaNia.Tests
         /// <summary>The text of a message box, which the step then closes.</summary>
         public static string message(Form box)
         {
-            string text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + box.Text;
+            FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            string text = (field == null ? "" : (string)field.GetValue(box)) + " " + box.Text;
             box.Close();
             return text;
         }
