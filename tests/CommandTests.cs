@@ -115,18 +115,8 @@ namespace SoltaNia.Tests
         public void moreThanOneSelectedElementIsRefused()
         {
             app.ActiveUIDocument.Selection.SetElementIds(new[] { placeWithoutEntity().Id, placeWithoutEntity().Id });
-            System.IO.StringWriter console = new System.IO.StringWriter();
-            System.IO.TextWriter stdout = Console.Out;
-            Console.SetOut(console);
-            try
-            {
-                Assert.Equal(Result.Succeeded, execute());
-            }
-            finally
-            {
-                Console.SetOut(stdout);
-            }
-            Assert.Contains("Необходимо выбрать 1 элемент.", console.ToString());
+            string printed = Ui.console(() => Assert.Equal(Result.Succeeded, execute()));
+            Assert.Contains("Необходимо выбрать 1 элемент.", printed);
             Assert.Equal(2, instances().Length);
         }
 

@@ -86,6 +86,23 @@ namespace SoltaNia.Tests
             get<Button>(owner, button).PerformClick();
         }
 
+        /// <summary>What the action prints: the Revit stand-in's TaskDialog prints there.</summary>
+        public static string console(Action action)
+        {
+            System.IO.StringWriter output = new System.IO.StringWriter();
+            System.IO.TextWriter stdout = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            return output.ToString();
+        }
+
         /// <summary>The text of a message box, which the step then closes.</summary>
         public static string message(Form box)
         {
