@@ -39,6 +39,7 @@ namespace SoltaNia.Tests
 
         private static void chooseFamily(Form mainForm, string name)
         {
+            Ui.get<TextBox>(mainForm, "searchFamily").Text = "";
             Ui.get<TextBox>(mainForm, "searchFamily").Text = name;
             Assert.Equal(name, Ui.get<ListView>(mainForm, "families").SelectedItems[0].Text);
         }
@@ -65,7 +66,11 @@ namespace SoltaNia.Tests
                 form.thermoHead.SelectedItem = "T6001W0";
                 form.rate.Text = "100";
                 Ui.click(main, "insertButton");
-            }, main => Ui.click(main, "cancelButton"));
+            }, main =>
+            {
+                Assert.True(dataForm(main).Enabled);
+                main.Close();
+            });
 
             Assert.Equal(Result.Succeeded, inserted);
             FamilyInstance placed = Assert.Single(instances());

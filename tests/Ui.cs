@@ -33,7 +33,7 @@ namespace SoltaNia.Tests
                     if (clock.Elapsed.TotalSeconds > 60 && shown.Count > 0)
                     {
                         errors.Add(new TimeoutException("Диалог не закрыт: " + shown.Last().Text));
-                        shown.Last().Close();
+                        shown.Last().DialogResult = DialogResult.Cancel;
                         return;
                     }
                     Form top = shown.LastOrDefault();
@@ -53,7 +53,7 @@ namespace SoltaNia.Tests
                     catch (Exception ex)
                     {
                         errors.Add(ex);
-                        top.Close();
+                        top.DialogResult = DialogResult.Cancel;
                     }
                 };
                 timer.Start();

@@ -46,6 +46,7 @@ namespace SoltaNia
                         MessageBox.Show("База данных недоступна, продолжение работы невозможно!", "Ошибка", MessageBoxButtons.OK);
                         return Result.Cancelled;
                     }
+                    mainForm.DialogResult = DialogResult.None; // Mono's ShowDialog keeps the last result when the window is closed
                     mainForm.ShowDialog();
                     if (mainForm.DialogResult == DialogResult.Retry)
                     {

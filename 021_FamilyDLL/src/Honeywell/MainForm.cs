@@ -117,6 +117,7 @@ namespace SoltaNia
             currentTemplate = familyTemplates[index];
             dataPanel.Controls.Clear();
             dataPanel.Controls.Add(currentTemplate.getForm());
+            dataPanel.Controls[0].Enabled = true; // Mono disables every open form, this one too, while the dialog is shown again
         }
 
         private void showGraphButton_Click(object sender, EventArgs e)
