@@ -82,7 +82,7 @@ namespace SoltaNia.Tests
             Assert.Equal("2К", settings["basicSettings"]);
             Assert.Equal("T6001W0", settings["thermoHead"]);
             Assert.Equal("http://www.valves.example", value(placed.Symbol, "URL"));
-            Assert.Equal(0.6, placed.get_Parameter("Kvs").AsDouble(), 6);
+            Assert.Equal(0.6, double.Parse(value(placed, "Kvs")), 6);
             Assert.Equal("100", value(placed, "Расход"));
 
             app.ActiveUIDocument.Selection.SetElementIds(new[] { placed.Id });
@@ -105,7 +105,7 @@ namespace SoltaNia.Tests
             entity = placed.GetEntity(CommonUtils.getSchema());
             Assert.Equal(DBUtils.getFamilySymbolsAndIDs(entity.Get<string>("familyGUID"))["V2000DUB20"], entity.Get<string>("familySymbolID"));
             Assert.Equal("3К", familyTemplate.getSettingsDictFromEntity(entity)["basicSettings"]);
-            Assert.Equal(0.8, placed.get_Parameter("Kvs").AsDouble(), 6);
+            Assert.Equal(0.8, double.Parse(value(placed, "Kvs")), 6);
         }
     
         private FamilyInstance placeWithoutEntity()

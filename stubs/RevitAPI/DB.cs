@@ -65,8 +65,8 @@ namespace Autodesk.Revit.DB.Electrical { public class ElectricalSystem { } }
 
 namespace Autodesk.Revit.DB
 {
-    public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Pending, Error }
-    public enum DisplayUnitType { DUT_MILLIMETERS, DUT_METERS, DUT_DECIMAL_FEET }
+    public enum TransactionStatus { Started, RolledBack, Committed }
+    public enum DisplayUnitType { DUT_MILLIMETERS }
 
     public class ElementId : IEquatable<ElementId>
     {
@@ -88,7 +88,6 @@ namespace Autodesk.Revit.DB
         public Document(Application app) { Application = app; }
 
         public Application Application { get; private set; }
-        public string Title { get { return "Проект1"; } }
 
         public Element GetElement(ElementId id)
         {
@@ -193,8 +192,6 @@ namespace Autodesk.Revit.DB
         public string Name { get; private set; }
     }
 
-    public enum StorageType { None, Integer, Double, String, ElementId }
-
     /// <summary>A parameter: Set stores the value, AsString gives it as text.</summary>
     public class Parameter
     {
@@ -209,44 +206,34 @@ namespace Autodesk.Revit.DB
         public Element Element { get; private set; }
         public Definition Definition { get; private set; }
         public bool HasValue { get { return _value != null; } }
-        public StorageType StorageType { get; private set; }
 
-        public bool Set(string value) { return store(value, StorageType.String); }
-        public bool Set(double value) { return store(value, StorageType.Double); }
-        public bool Set(int value) { return store(value, StorageType.Integer); }
-        public bool Set(ElementId value) { return store(value, StorageType.ElementId); }
+        public bool Set(string value) { return store(value); }
+        public bool Set(double value) { return store(value); }
+        public bool Set(int value) { return store(value); }
+        public bool Set(ElementId value) { return store(value); }
 
         public string AsString() { return _value == null ? null : Convert.ToString(_value); }
-        public double AsDouble() { return _value is double ? (double)_value : 0.0; }
-        public int AsInteger() { return _value is int ? (int)_value : 0; }
-        public ElementId AsElementId() { return _value as ElementId; }
 
-        private bool store(object value, StorageType type)
+        private bool store(object value)
         {
             _value = value;
-            StorageType = type;
             return true;
         }
 
         internal void copyFrom(Parameter p)
         {
-            store(p._value, p.StorageType);
+            store(p._value);
         }
     }
 
-    public class Transaction : IDisposable
+    /// <summary>Changes apply at once: there is nothing to undo in memory.</summary>
+    public class Transaction
     {
-        private TransactionStatus _status = TransactionStatus.Uninitialized;
-
         public Transaction(Document document) { }
-        public Transaction(Document document, string name) { }
 
-        public TransactionStatus Start() { return _status = TransactionStatus.Started; }
-        public TransactionStatus Start(string name) { return Start(); }
-        public TransactionStatus Commit() { return _status = TransactionStatus.Committed; }
-        public TransactionStatus RollBack() { return _status = TransactionStatus.RolledBack; }
-        public TransactionStatus GetStatus() { return _status; }
-        public void Dispose() { }
+        public TransactionStatus Start(string name) { return TransactionStatus.Started; }
+        public TransactionStatus Commit() { return TransactionStatus.Committed; }
+        public TransactionStatus RollBack() { return TransactionStatus.RolledBack; }
     }
 
     public class FilteredElementCollector : IEnumerable<Element>
@@ -274,7 +261,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Element> _elements = new List<Element>();
         public int Size { get { return _elements.Count; } }
-        public bool IsEmpty { get { return _elements.Count == 0; } }
         public bool Insert(Element e) { _elements.Add(e); return true; }
         public IEnumerator GetEnumerator() { return _elements.GetEnumerator(); }
     }
@@ -284,12 +270,7 @@ namespace Autodesk.Revit.DB
         /// <summary>Revit keeps lengths in feet.</summary>
         public static double ConvertToInternalUnits(double value, DisplayUnitType unit)
         {
-            switch (unit)
-            {
-                case DisplayUnitType.DUT_MILLIMETERS: return value / 304.8;
-                case DisplayUnitType.DUT_METERS: return value / 0.3048;
-                default: return value;
-            }
+            return value / 304.8;
         }
     }
 }
@@ -300,89 +281,57 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
     public class Field
     {
-        internal Field(Schema schema, string name, Type valueType, Type keyType)
-        {
-            Schema = schema;
-            FieldName = name;
-            ValueType = valueType;
-            KeyType = keyType;
-        }
-        public Schema Schema { get; private set; }
+        internal Field(string name) { FieldName = name; }
         public string FieldName { get; private set; }
-        public Type ValueType { get; private set; }
-        public Type KeyType { get; private set; }
-        public string Documentation { get; internal set; }
     }
 
     public class Schema
     {
         internal readonly Dictionary<string, Field> fields = new Dictionary<string, Field>();
 
-        internal Schema(Guid guid) { GUID = guid; }
+        internal Schema(Guid guid, string name)
+        {
+            GUID = guid;
+            SchemaName = name;
+        }
         public Guid GUID { get; private set; }
-        public string SchemaName { get; internal set; }
-        public string VendorId { get; internal set; }
-        public AccessLevel ReadAccessLevel { get; internal set; }
-        public AccessLevel WriteAccessLevel { get; internal set; }
+        public string SchemaName { get; private set; }
 
         public Field GetField(string name)
         {
             Field f;
             return fields.TryGetValue(name, out f) ? f : null;
         }
-
-        public IList<Field> ListFields() { return fields.Values.ToList(); }
     }
 
     public class FieldBuilder
     {
+        internal FieldBuilder(string name) { this.name = name; }
         internal readonly string name;
-        internal readonly Type valueType;
-        internal readonly Type keyType;
-        internal string documentation;
-
-        internal FieldBuilder(string _name, Type _valueType, Type _keyType)
-        {
-            name = _name;
-            valueType = _valueType;
-            keyType = _keyType;
-        }
-
-        public FieldBuilder SetDocumentation(string documentation)
-        {
-            this.documentation = documentation;
-            return this;
-        }
+        public FieldBuilder SetDocumentation(string documentation) { return this; }
     }
 
-    /// <summary>Builds a schema; the same GUID gives the same Schema.</summary>
+    /// <summary>Builds a schema; the same GUID gives the same Schema. Access levels and vendor are not checked.</summary>
     public class SchemaBuilder
     {
         private static readonly Dictionary<Guid, Schema> _schemas = new Dictionary<Guid, Schema>();
         private readonly Guid _guid;
         private readonly List<FieldBuilder> _fields = new List<FieldBuilder>();
-        private string _name, _vendor;
-        private AccessLevel _read, _write;
+        private string _name;
 
         public SchemaBuilder(Guid guid) { _guid = guid; }
 
-        public SchemaBuilder SetReadAccessLevel(AccessLevel level) { _read = level; return this; }
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { _write = level; return this; }
-        public SchemaBuilder SetVendorId(string vendorId) { _vendor = vendorId; return this; }
+        public SchemaBuilder SetReadAccessLevel(AccessLevel level) { return this; }
+        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { return this; }
+        public SchemaBuilder SetVendorId(string vendorId) { return this; }
         public SchemaBuilder SetSchemaName(string name) { _name = name; return this; }
 
-        public FieldBuilder AddSimpleField(string name, Type type)
-        {
-            return add(new FieldBuilder(name, type, null));
-        }
+        public FieldBuilder AddSimpleField(string name, Type type) { return add(name); }
+        public FieldBuilder AddMapField(string name, Type keyType, Type valueType) { return add(name); }
 
-        public FieldBuilder AddMapField(string name, Type keyType, Type valueType)
+        private FieldBuilder add(string name)
         {
-            return add(new FieldBuilder(name, valueType, keyType));
-        }
-
-        private FieldBuilder add(FieldBuilder fb)
-        {
+            FieldBuilder fb = new FieldBuilder(name);
             _fields.Add(fb);
             return fb;
         }
@@ -394,9 +343,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
                 Schema schema;
                 if (_schemas.TryGetValue(_guid, out schema))
                     return schema;
-                schema = new Schema(_guid) { SchemaName = _name, VendorId = _vendor, ReadAccessLevel = _read, WriteAccessLevel = _write };
+                schema = new Schema(_guid, _name);
                 foreach (FieldBuilder fb in _fields)
-                    schema.fields[fb.name] = new Field(schema, fb.name, fb.valueType, fb.keyType) { Documentation = fb.documentation };
+                    schema.fields[fb.name] = new Field(fb.name);
                 return _schemas[_guid] = schema;
             }
         }
@@ -411,7 +360,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Entity(Schema schema) { Schema = schema; }
 
-        public Entity(Entity other)
+        internal Entity(Entity other)
         {
             Schema = other.Schema;
             foreach (KeyValuePair<string, object> v in other._values)

@@ -10,10 +10,9 @@ namespace Autodesk.Revit.UI
 {
     public enum Result { Failed = -1, Succeeded = 0, Cancelled = 1 }
 
-    [Flags]
-    public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
+    public enum TaskDialogCommonButtons { None = 0, Ok = 1 }
 
-    public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Retry = 4, Yes = 6, No = 7, Close = 8 }
+    public enum TaskDialogResult { None = 0, Ok = 1 }
 
     public interface IExternalCommand
     {
@@ -79,20 +78,13 @@ namespace Autodesk.Revit.UI
 
     public class AddInId
     {
-        public AddInId(Guid val) { GUID = val; }
-        public Guid GUID { get; private set; }
+        public AddInId(Guid val) { }
     }
 
+    /// <summary>The ribbon is not drawn: App.OnStartup cannot run under Mono (WPF).</summary>
     public class UIControlledApplication
     {
-        public List<RibbonPanel> Panels = new List<RibbonPanel>();
-
-        public RibbonPanel CreateRibbonPanel(string panelName)
-        {
-            RibbonPanel panel = new RibbonPanel(panelName);
-            Panels.Add(panel);
-            return panel;
-        }
+        public RibbonPanel CreateRibbonPanel(string panelName) { return new RibbonPanel(panelName); }
     }
 
     public abstract class RibbonItemData
@@ -121,12 +113,7 @@ namespace Autodesk.Revit.UI
 
     public class PushButton : RibbonItem
     {
-        internal PushButton(PushButtonData data)
-        {
-            Name = data.Name;
-            Data = data;
-        }
-        public PushButtonData Data { get; private set; }
+        internal PushButton(PushButtonData data) { Name = data.Name; }
         public ImageSource Image { get; set; }
         public ImageSource LargeImage { get; set; }
     }
@@ -135,14 +122,7 @@ namespace Autodesk.Revit.UI
     {
         internal RibbonPanel(string name) { Name = name; }
         public string Name { get; private set; }
-        public List<RibbonItem> Items = new List<RibbonItem>();
-
-        public RibbonItem AddItem(RibbonItemData itemData)
-        {
-            RibbonItem item = new PushButton((PushButtonData)itemData);
-            Items.Add(item);
-            return item;
-        }
+        public RibbonItem AddItem(RibbonItemData itemData) { return new PushButton((PushButtonData)itemData); }
     }
 }
 
