@@ -10,6 +10,7 @@ status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' TestResults.txt | tail -1)
 read -r total errors failed skipped <<<"$(echo "$summary" | tr -dc '0-9 ' | tr -s ' ')"
+total=${total:-0} errors=${errors:-0} failed=${failed:-0} skipped=${skipped:-0}  # no summary: the runner crashed
 echo "tests: $((total - errors - failed - skipped)) passed, $((errors + failed)) failed, $skipped skipped"
 [ "$total" -gt 0 ] || status=1
 exit $status
