@@ -166,5 +166,23 @@ namespace SoltaNia.Tests
             }
             Assert.Contains("Для данного типа нет диаграммы расхода.", text);
         }
+
+        [Fact]
+        public void catalogFormsAreFreedAfterMessageBoxes()
+        {
+            for (int i = 0; i < 6; i++)
+                execute(main =>
+                {
+                    chooseFamily(main, "V2495DX");
+                    Ui.click(main, "showGraphButton");
+                    Ui.click(main, "cancelButton");
+                }, box => Ui.message(box));
+            for (int i = 0; i < 3; i++)
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+            Assert.Equal(Result.Succeeded, execute(main => Ui.click(main, "cancelButton")));
+        }
     }
 }

@@ -16,7 +16,6 @@ namespace SoltaNia.Tests
         public static void drive(Action action, params Action<Form>[] steps)
         {
             HashSet<Form> handled = new HashSet<Form>();
-            List<Form> seen = new List<Form>();
             List<Exception> errors = new List<Exception>();
             int next = 0;
             Stopwatch clock = Stopwatch.StartNew();
@@ -40,7 +39,6 @@ namespace SoltaNia.Tests
                     if (top == null || handled.Contains(top))
                         return;
                     handled.Add(top);
-                    seen.Add(top);
                     top.VisibleChanged += (s2, e2) => { if (!top.Visible) handled.Remove(top); };
                     timer.Stop();
                     poll();
@@ -67,9 +65,6 @@ namespace SoltaNia.Tests
             {
                 foreach (Timer timer in timers)
                     timer.Dispose();
-                // disposed here, on this thread: Mono's finalizer of an owned form crashes the process
-                foreach (Form form in seen)
-                    form.Dispose();
             }
             if (errors.Count > 0)
                 throw new AggregateException(errors);

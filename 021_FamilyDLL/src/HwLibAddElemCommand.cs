@@ -44,6 +44,7 @@ namespace SoltaNia
                     if (!DBUtils.isDBAccessible())
                     {
                         MessageBox.Show("База данных недоступна, продолжение работы невозможно!", "Ошибка", MessageBoxButtons.OK);
+                        mainForm.Dispose();
                         return Result.Cancelled;
                     }
                     mainForm.DialogResult = DialogResult.None; // Mono's ShowDialog keeps the last result when the window is closed
@@ -55,6 +56,7 @@ namespace SoltaNia
                             if (!insertElement(commandData.Application, mainForm.instanceDescription))
                             {
                                 message = "Не удалось добавить элемент в проект.";
+                                mainForm.Dispose();
                                 return Result.Failed;
                             }
                             else
@@ -67,6 +69,7 @@ namespace SoltaNia
                                 if (!updateElement(commandData.Application, mainForm))
                                 {
                                     message = "Не удалось обновить элемент в проекте.";
+                                    mainForm.Dispose();
                                     return Result.Failed;
                                 }
                                 else
@@ -80,6 +83,7 @@ namespace SoltaNia
                         showDialog = false;
                 }
             }
+            mainForm.Dispose();
             return Result.Succeeded;
         }
         private void OnDocumentChanged(object sender, DocumentChangedEventArgs e)
