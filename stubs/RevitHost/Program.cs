@@ -68,6 +68,7 @@ namespace RevitHost
             IExternalCommand command = (IExternalCommand)Activator.CreateInstance(type);
             string message = "";
             Result result = command.Execute(new ExternalCommandData(app), ref message, new ElementSet());
+            System.Windows.Forms.Application.DoEvents();
             Console.WriteLine("Result: " + result + (message == "" ? "" : ", message: " + message));
         }
 
