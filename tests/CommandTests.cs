@@ -117,6 +117,70 @@ namespace SoltaNia.Tests
         }
 
         [Fact]
+        public void elementParameterIsSetInsideTheOpenTransaction()
+        {
+            string guid = DBUtils.getSingleValueStringOrEmpty("families", "GUID", "Name = 'V2495DX'");
+            string id = DBUtils.getFamilySymbolsAndIDs(guid)["V2495DX020"];
+            Db.execute("INSERT INTO parameters (name, idParameterType, Value, idFamilySymbol, isFamilySymbolParam) " +
+                "SELECT 'Привод', id, 'V2495DX020', " + id + ", 0 FROM paramtypes WHERE Name = 'Элемент'");
+            try
+            {
+                execute(main =>
+                {
+                    chooseFamily(main, "V2495DX");
+                    Ui.click(main, "insertButton");
+                }, main => main.Close());
+            }
+            finally
+            {
+                Db.execute("DELETE FROM parameters WHERE name = 'Привод'");
+            }
+            FamilyInstance placed = Assert.Single(instances());
+            Assert.Equal(placed.Symbol.Id.ToString(), value(placed, "Привод"));
+        }
+
+        [Fact]
+        public void cancelledPlacementLeavesNoDocumentChangedHandler()
+        {
+            // the user cancels the placement: Revit throws out of PromptForFamilyInstancePlacement
+            EventHandler<Autodesk.Revit.DB.Events.DocumentChangedEventArgs> cancel = (s, e) => { throw new OperationCanceledException(); };
+            app.Application.DocumentChanged += cancel;
+            string printed = Ui.console(() => Assert.Equal(Result.Failed, execute(main =>
+            {
+                chooseFamily(main, "V2495DX");
+                Ui.click(main, "insertButton");
+            })));
+            app.Application.DocumentChanged -= cancel;
+            Assert.Contains("Ошибка вставки элемента!", printed);
+            Assert.Null(typeof(Autodesk.Revit.ApplicationServices.Application).GetField("DocumentChanged",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(app.Application));
+        }
+
+        [Fact]
+        public void familyWithoutPreviewIsLeftOutAndTheOthersOpenTheirOwnForm()
+        {
+            List<familyTemplate> families = CommonUtils.getFamiliesListFromDlls();
+            string first = families.First().getFamilyName(), last = families.Last().getFamilyName();
+            string guid = DBUtils.getSingleValueStringOrEmpty("families", "GUID", "Name = '" + first + "'");
+            System.Drawing.Bitmap preview = DBUtils.getPreview(guid);
+            Db.execute("UPDATE families SET Preview = NULL, PreviewSize = 0 WHERE GUID = '" + guid + "'");
+            try
+            {
+                execute(main =>
+                {
+                    Assert.DoesNotContain(Ui.get<ListView>(main, "families").Items.Cast<ListViewItem>(), item => item.Text == first);
+                    chooseFamily(main, last);
+                    Assert.Equal(last, Ui.get<familyTemplate>(main, "currentTemplate").getFamilyName());
+                    Ui.click(main, "cancelButton");
+                });
+            }
+            finally
+            {
+                DBUtils.setPreview(guid, preview);
+            }
+        }
+
+        [Fact]
         public void moreThanOneSelectedElementIsRefused()
         {
             app.ActiveUIDocument.Selection.SetElementIds(new[] { placeWithoutEntity().Id, placeWithoutEntity().Id });

@@ -193,6 +193,11 @@ namespace SoltaNia
                 elementId = (filtered.First() as FamilySymbol).Id;
             else
                 return;
+            if (doc.IsModifiable) // the caller's transaction is open: another cannot start inside it
+            {
+                p.Set(elementId);
+                return;
+            }
             t.Start("Set thermohead");
             try
             {
@@ -226,6 +231,7 @@ namespace SoltaNia
             }
             catch (Exception e)
             {
+                app.Application.DocumentChanged -= OnDocumentChanged;
                 TaskDialog.Show("Ошибка вставки элемента!", e.Message);
                 return false;
             }
@@ -236,7 +242,7 @@ namespace SoltaNia
             FamilyInstance element = form.selectedElement as FamilyInstance;
             Document doc = app.ActiveUIDocument.Document;
             familyDllTemplate.familyInstanceDescription instanceDescription = form.instanceDescription;
-            if (element.Symbol.Name == instanceDescription.familySymbolDisplayName)
+            if (element.Symbol.Name == instanceDescription.familySymbolDisplayName + instanceDescription.familySymbolDisplayNameSuffix)
             {
                 if (!setEntityAndParameters(form.instanceDescription, element))
                 {
@@ -331,7 +337,7 @@ namespace SoltaNia
                 foreach (ElementId el_id in _added_element_ids)
                 {
                     FamilyInstance elem = doc.GetElement(el_id) as FamilyInstance;
-                    if (elem == null || elem.Symbol.Name != instanceDescription.familySymbolDisplayName)
+                    if (elem == null || elem.Symbol.Name != instanceDescription.familySymbolDisplayName + instanceDescription.familySymbolDisplayNameSuffix)
                         continue;
                     Parameter p = elem.get_Parameter(CommonUtils.getThermoHeadParameterName());
                     if (p != null)

@@ -21,9 +21,12 @@ namespace SoltaNia
         }
 
         /// <summary>
-        /// Создает схему для хранения расширенных данных, стандартизированных пл нашей либе
+        /// Создает схему для хранения расширенных данных, стандартизированных пл нашей либе, или возвращает уже созданную
         /// </summary>
         public static Schema getSchema() {
+            Schema schema = Schema.Lookup(new Guid(getSchemaGUID()));
+            if (schema != null)
+                return schema;
             SchemaBuilder builder = new SchemaBuilder(new Guid(getSchemaGUID()));
             // allow anyone to read the object
             builder.SetReadAccessLevel(AccessLevel.Public);

@@ -110,6 +110,9 @@ namespace Autodesk.Revit.DB
 
         public IEnumerable<Element> Elements { get { return _elements.Values; } }
 
+        /// <summary>A transaction is open.</summary>
+        public bool IsModifiable { get; internal set; }
+
         internal Element add(Element e)
         {
             e.Id = new ElementId(_nextId++);
@@ -226,14 +229,23 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>Changes apply at once: there is nothing to undo in memory.</summary>
+    /// <summary>Changes apply at once: there is nothing to undo in memory. As in Revit, one transaction
+    /// at a time is open in a document: another cannot start inside it.</summary>
     public class Transaction
     {
-        public Transaction(Document document) { }
+        private readonly Document _doc;
 
-        public TransactionStatus Start(string name) { return TransactionStatus.Started; }
-        public TransactionStatus Commit() { return TransactionStatus.Committed; }
-        public TransactionStatus RollBack() { return TransactionStatus.RolledBack; }
+        public Transaction(Document document) { _doc = document; }
+
+        public TransactionStatus Start(string name)
+        {
+            if (_doc.IsModifiable)
+                throw new InvalidOperationException("Starting a new transaction is not permitted: another transaction is open.");
+            _doc.IsModifiable = true;
+            return TransactionStatus.Started;
+        }
+        public TransactionStatus Commit() { _doc.IsModifiable = false; return TransactionStatus.Committed; }
+        public TransactionStatus RollBack() { _doc.IsModifiable = false; return TransactionStatus.RolledBack; }
     }
 
     public class FilteredElementCollector : IEnumerable<Element>
@@ -297,6 +309,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Guid GUID { get; private set; }
         public string SchemaName { get; private set; }
 
+        /// <summary>The schema built with this GUID, or null.</summary>
+        public static Schema Lookup(Guid guid) { return SchemaBuilder.lookup(guid); }
+
         public Field GetField(string name)
         {
             Field f;
@@ -320,6 +335,15 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         private string _name;
 
         public SchemaBuilder(Guid guid) { _guid = guid; }
+
+        internal static Schema lookup(Guid guid)
+        {
+            lock (_schemas)
+            {
+                Schema schema;
+                return _schemas.TryGetValue(guid, out schema) ? schema : null;
+            }
+        }
 
         public SchemaBuilder SetReadAccessLevel(AccessLevel level) { return this; }
         public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { return this; }

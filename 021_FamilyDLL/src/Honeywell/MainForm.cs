@@ -33,7 +33,7 @@ namespace SoltaNia
             familyTemplates = CommonUtils.getFamiliesListFromDlls();
             MySqlConnection conn = new MySqlConnection(DBUtils.getConnString());
             conn.Open();
-            foreach (familyDllTemplate.familyTemplate t in familyTemplates)
+            foreach (familyDllTemplate.familyTemplate t in familyTemplates.ToArray())
             {
                 Image img = t.getPreview(conn);
                 if (img != null)
@@ -41,6 +41,8 @@ namespace SoltaNia
                     familiesImageList.Images.Add(img);
                     families.Items.Add(t.getFamilyName(), familiesImageList.Images.Count - 1);
                 }
+                else
+                    familyTemplates.Remove(t); // the list's indices index familyTemplates
             }
             currentTemplate = null;
             selectedElement = null;
