@@ -364,8 +364,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         {
             lock (_schemas)
             {
-                Schema schema;
-                if (_schemas.TryGetValue(_guid, out schema))
+                Schema schema = lookup(_guid);
+                if (schema != null)
                     return schema;
                 schema = new Schema(_guid, _name);
                 foreach (FieldBuilder fb in _fields)
