@@ -13,4 +13,4 @@ if [ -n "$missing" ]; then
     DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq $missing >/dev/null
 fi
 dotnet build "$root/HoneywellCatalog.sln" -nologo -v:q "-clp:ErrorsOnly;NoSummary"
-bash "$root/021_FamilyDLL/db/start-db.sh"
+bash "$root/SoltaNia/db/start-db.sh"
