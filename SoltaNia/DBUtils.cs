@@ -360,7 +360,7 @@ namespace SoltaNia
             return paths[0];
         }
 
-        public static string getFamilySymboltDescription(string familySymbolID) {
+        public static string getFamilySymbolDescription(string familySymbolID) {
             string description = "";
             MySqlConnection conn = new MySqlConnection(getConnString());
             MySqlDataReader MyDBReader = null;

@@ -35,7 +35,7 @@ namespace SoltaNia.Tests
             Assert.Equal(new Size(7, 3), DBUtils.getGraph(symbolId).Size);
             Assert.Equal("Тип Revit 1", DBUtils.getSingleValueStringOrEmpty("familySymbols", "symbolName", " Id=" + symbolId));
             Assert.Equal("Свой комментарий", DBUtils.getFamilySymbolComment(symbolId));
-            Assert.Equal("Своё описание", DBUtils.getFamilySymboltDescription(symbolId));
+            Assert.Equal("Своё описание", DBUtils.getFamilySymbolDescription(symbolId));
 
             Assert.True(DBUtils.setPreview(guid, new Bitmap(2, 2)));
             Assert.True(DBUtils.setGraph(symbolId, new Bitmap(3, 3)));
@@ -68,11 +68,11 @@ namespace SoltaNia.Tests
         {
             string symbolId = addFamilyWithSymbol("", null);
             Assert.Equal("Комментарий семейства", DBUtils.getFamilySymbolComment(symbolId));
-            Assert.Equal("Описание семейства", DBUtils.getFamilySymboltDescription(symbolId));
+            Assert.Equal("Описание семейства", DBUtils.getFamilySymbolDescription(symbolId));
 
             Assert.True(DBUtils.updateSymbol(Convert.ToInt32(symbolId), "Тип 1", guid, "Свой", null, "Своё"));
             Assert.Equal("Свой", DBUtils.getFamilySymbolComment(symbolId));
-            Assert.Equal("Своё", DBUtils.getFamilySymboltDescription(symbolId));
+            Assert.Equal("Своё", DBUtils.getFamilySymbolDescription(symbolId));
             Assert.Null(DBUtils.getGraph(symbolId));
         }
 

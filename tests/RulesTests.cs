@@ -23,7 +23,7 @@ namespace SoltaNia.Tests
         {
             Assert.Equal(0.25, familyTemplate.calcDeltaP(2, 4), 9);
             Assert.Equal(2, familyTemplate.calcG(0.25, 4), 9);
-            Assert.Equal(4, familyTemplate.calkKvs(2, 0.25), 9);
+            Assert.Equal(4, familyTemplate.calcKvs(2, 0.25), 9);
         }
 
         [Fact]

@@ -136,7 +136,7 @@ namespace familyDllTemplate
 
             commentTextBox.Text = SoltaNia.DBUtils.getFamilySymbolComment(item.ID);
 
-            descriptionTextbox.Text = SoltaNia.DBUtils.getFamilySymboltDescription(item.ID);
+            descriptionTextbox.Text = SoltaNia.DBUtils.getFamilySymbolDescription(item.ID);
 
             string curentRate = rate.Text.Trim();
             if(curentRate != "" && curentRate != "0") dropButton_Click(this, null);

@@ -158,7 +158,7 @@ namespace familyDllTemplate
 
 			//заполнение комментария и описания
 			commentTextBox.Text = DBUtils.getFamilySymbolComment(descr.ID);
-			descriptionTextbox.Text = DBUtils.getFamilySymboltDescription(descr.ID);
+			descriptionTextbox.Text = DBUtils.getFamilySymbolDescription(descr.ID);
 
 			//пересчет перепада давления
 			string r = rate.Text.Trim();

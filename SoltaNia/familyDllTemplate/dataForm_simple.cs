@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Autodesk.Revit.DB.IFC;
 using Autodesk.Revit.DB;
 using SoltaNia;
 using Autodesk.Revit.UI;
@@ -168,7 +167,7 @@ namespace familyDllTemplate
 
             kvs.Text = settings[typeDescr.familySymbolDisplayName];
             commentTextBox.Text = DBUtils.getFamilySymbolComment(typeDescr.ID);
-            descriptionTextbox.Text = DBUtils.getFamilySymboltDescription(typeDescr.ID);
+            descriptionTextbox.Text = DBUtils.getFamilySymbolDescription(typeDescr.ID);
 
             string rateStr = rate.Text.Trim();
 

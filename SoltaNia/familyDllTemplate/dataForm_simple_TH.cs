@@ -171,7 +171,7 @@ namespace familyDllTemplate
             //Выводим текущий комментарий типоразмера
             commentTextBox.Text = DBUtils.getFamilySymbolComment(symbol.ID);
             //Выводим текущее описание типоразмера
-            descriptionTextbox.Text = DBUtils.getFamilySymboltDescription(symbol.ID);
+            descriptionTextbox.Text = DBUtils.getFamilySymbolDescription(symbol.ID);
             
             string rateTextValue = rate.Text.Trim();
             if (rateTextValue == "" || rateTextValue == "0")

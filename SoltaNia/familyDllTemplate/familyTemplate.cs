@@ -139,7 +139,7 @@ namespace familyDllTemplate
         {
             return (Math.Sqrt(deltaP) * kvs);
         }
-        public static double calkKvs(double G, double deltaP)
+        public static double calcKvs(double G, double deltaP)
         {
             return G / Math.Sqrt(deltaP);
         }
@@ -202,7 +202,7 @@ namespace familyDllTemplate
                 return ret;
             }
             d_drop = d_drop / 1000; // convert KPa to Mpa
-            d_kvs = calkKvs(d_flow / d_density, d_drop);
+            d_kvs = calcKvs(d_flow / d_density, d_drop);
             
             string cur_symbol = "";
             string cur_setting = "";
@@ -252,7 +252,7 @@ namespace familyDllTemplate
                 return ret;
             }
             d_drop = d_drop / 1000; // convert KPa to Mpa
-            d_kvs = calkKvs(d_flow / d_density, d_drop);
+            d_kvs = calcKvs(d_flow / d_density, d_drop);
             double cur_kvs = 0.0;
             string cur_symbol = "";
             double cur_kvs_delta = double.MaxValue;

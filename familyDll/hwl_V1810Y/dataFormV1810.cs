@@ -438,7 +438,7 @@ namespace familyDllTemplate
             basicSettings.SelectedIndex = 0;
 
             commentTextBox.Text = DBUtils.getFamilySymbolComment(selected.ID);
-            descriptionTextbox.Text = DBUtils.getFamilySymboltDescription(selected.ID);
+            descriptionTextbox.Text = DBUtils.getFamilySymbolDescription(selected.ID);
 
             String rateString2 = rate.Text.Trim();
             if (rateString2 != "" && rateString2 != "0")

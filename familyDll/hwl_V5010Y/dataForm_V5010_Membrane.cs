@@ -47,7 +47,7 @@ namespace familyDllTemplate
             if (familySymbol == null)
                 return;
             commentTextBox.Text = DBUtils.getFamilySymbolComment(familySymbol.ID);
-            descriptionTextbox.Text = DBUtils.getFamilySymboltDescription(familySymbol.ID);
+            descriptionTextbox.Text = DBUtils.getFamilySymbolDescription(familySymbol.ID);
             CommonUtils.str2Double(settings[familySymbol.familySymbolDisplayName], ref current_kvs);
         }
 

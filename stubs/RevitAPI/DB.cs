@@ -59,10 +59,6 @@ namespace Autodesk.Revit.DB.Events
     }
 }
 
-// Namespaces named only in usings: one type each, so that they exist.
-namespace Autodesk.Revit.DB.IFC { public class ExporterIFC { } }
-namespace Autodesk.Revit.DB.Electrical { public class ElectricalSystem { } }
-
 namespace Autodesk.Revit.DB
 {
     public enum TransactionStatus { Started, RolledBack, Committed }
