@@ -49,9 +49,9 @@ namespace SoltaNia
             //Тулбар
             RibbonPanel ribbonPanel = app.CreateRibbonPanel("Honeywell");
             PushButtonData pb = new PushButtonData("AddElem", "Каталог \nэлементов \nHoneywell", ExecutingAssemblyPath, "SoltaNia.HwLibAddElemCommand");
-            PushButton paramReplButton = ribbonPanel.AddItem(pb) as PushButton;
-            paramReplButton.Image = BmpImageSource("SoltaNia.Resources.logo_16x16.bmp");
-            paramReplButton.LargeImage = BmpImageSource("SoltaNia.Resources.logo_32x32.bmp");
+            PushButton addElemButton = ribbonPanel.AddItem(pb) as PushButton;
+            addElemButton.Image = BmpImageSource("SoltaNia.Resources.logo_16x16.bmp");
+            addElemButton.LargeImage = BmpImageSource("SoltaNia.Resources.logo_32x32.bmp");
         }
 
         private ImageSource BmpImageSource(string embeddedPath)

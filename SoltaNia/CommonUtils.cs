@@ -123,7 +123,7 @@ namespace SoltaNia
         }
 
 
-        #region Стандартные идентификаторы исходя из задания
+        #region Стандартные идентификаторы
 
         public static string getKvsParameterName() {
             return "Kvs";

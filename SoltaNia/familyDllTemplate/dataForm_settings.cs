@@ -138,8 +138,8 @@ namespace familyDllTemplate
 
             descriptionTextbox.Text = SoltaNia.DBUtils.getFamilySymbolDescription(item.ID);
 
-            string curentRate = rate.Text.Trim();
-            if(curentRate != "" && curentRate != "0") dropButton_Click(this, null);
+            string currentRate = rate.Text.Trim();
+            if(currentRate != "" && currentRate != "0") dropButton_Click(this, null);
         }
 
         public bool validate()
@@ -194,8 +194,8 @@ namespace familyDllTemplate
                 return;
             }
             kvs.Text = settings[familySymbols.SelectedItem.ToString()][basicSettings.SelectedItem.ToString()];
-            string curentRate = rate.Text.Trim();
-            if (curentRate != "" && curentRate != "0") dropButton_Click(this, null);
+            string currentRate = rate.Text.Trim();
+            if (currentRate != "" && currentRate != "0") dropButton_Click(this, null);
         }
 
         private void lookupValve_Click(object sender, EventArgs e)

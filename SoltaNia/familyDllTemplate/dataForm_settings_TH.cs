@@ -161,35 +161,35 @@ namespace familyDllTemplate
 			descriptionTextbox.Text = DBUtils.getFamilySymbolDescription(descr.ID);
 
 			//пересчет перепада давления
-			string r = rate.Text.Trim();
-			if ((r != "") && (r != "0"))
+			string str_rate = rate.Text.Trim();
+			if ((str_rate != "") && (str_rate != "0"))
 				dropButton_Click(this, null);
 			}
 
 		public bool validate()
 			{
 			//проверка значения Kvs
-			string minDiam = kvs.Text;
-			if (minDiam.Length == 0)
+			string str_kvs = kvs.Text;
+			if (str_kvs.Length == 0)
 				{
 				MessageBox.Show("Необходимо ввести параметр \"Kvs\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 				}
-			double _minDiam = 0;
-			if (!CommonUtils.str2Double(minDiam.ToString(), ref _minDiam))
+			double _kvs = 0;
+			if (!CommonUtils.str2Double(str_kvs, ref _kvs))
 				{
 				MessageBox.Show("Проверьте корректность параметра \"Kvs\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 				}
 			//проверка значений расхода
-			string r = rate.Text;
-			if (r.Length == 0)
+			string str_rate = rate.Text;
+			if (str_rate.Length == 0)
 				{
 				MessageBox.Show("Необходимо ввести параметр \"Расход\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 				}
-			double _r = 0;
-			if (!CommonUtils.str2Double(r, ref _r))
+			double _rate = 0;
+			if (!CommonUtils.str2Double(str_rate, ref _rate))
 				{
 				MessageBox.Show("Проверьте корректность параметра \"Расход\"!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
@@ -224,8 +224,8 @@ namespace familyDllTemplate
 				}
 			kvs.Text = settings[familySymbols.SelectedItem.ToString()][basicSettings.SelectedItem.ToString()];
 			//пересчет перепада давления
-			string r = rate.Text.Trim();
-			if ((r != "") && (r != "0"))
+			string str_rate = rate.Text.Trim();
+			if ((str_rate != "") && (str_rate != "0"))
 				dropButton_Click(this, null);
 			}
 

@@ -139,11 +139,11 @@ namespace familyDllTemplate
                 return;
             }
 
-            double rate1 = _rate / _density;
-            double quotient = familyTemplate.calcDeltaP(rate1, _kvs);
-            quotient *= 1000;
+            double rate_m3 = _rate / _density;
+            double deltaP = familyTemplate.calcDeltaP(rate_m3, _kvs);
+            deltaP *= 1000;
 
-            drop.Text = quotient.ToString(quotient < 1 ? "N10" : "N1");
+            drop.Text = deltaP.ToString(deltaP < 1 ? "N10" : "N1");
         }
         /// <summary>
         /// Подгрузка и инициализация при загрузке формы.

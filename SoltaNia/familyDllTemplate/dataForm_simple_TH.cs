@@ -257,8 +257,8 @@ namespace familyDllTemplate
 
         private void lookupValve_Click(object sender, EventArgs e)
         {
-            string kvsString = "";
-            if (!familyTemplate.lookupValve(settings, rate.Text, drop.Text, density.Text, out kvsString))
+            string familySymbol = "";
+            if (!familyTemplate.lookupValve(settings, rate.Text, drop.Text, density.Text, out familySymbol))
             {
                 Autodesk.Revit.UI.TaskDialog.Show("Внимание!", "Не удалось подобрать подходящий клапан, исходя из условий", Autodesk.Revit.UI.TaskDialogCommonButtons.Ok);
                 return;
@@ -267,7 +267,7 @@ namespace familyDllTemplate
             {
                 foreach (object o in familySymbols.Items)
                 {
-                    if (o.ToString() == kvsString)
+                    if (o.ToString() == familySymbol)
                     {
                         familySymbols.SelectedItem = o;
                         break;

@@ -58,7 +58,7 @@ namespace familyDllTemplate
             parameter kvsp = new parameter();
             kvsp.name = CommonUtils.getKvsParameterName();
             kvsp.value = form.kvs.Text;
-            kvsp.type = CommonUtils.getNumberTypeName(); ;
+            kvsp.type = CommonUtils.getNumberTypeName();
             kvsp.isSymbolParam = false;
             parameters.Add(kvsp);
 

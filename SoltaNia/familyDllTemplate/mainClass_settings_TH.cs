@@ -113,12 +113,12 @@ namespace familyDllTemplate
                 descr.thermoHead = thermoHead;
                 //и в схему
                 Field f = descr.entity.Schema.GetField("ElementSettings");
-                IDictionary<string, string> s1 = new Dictionary<string, string>();
+                IDictionary<string, string> settings = new Dictionary<string, string>();
 
-                s1.Add("basicSettings", form.basicSettings.SelectedItem.ToString());
-                s1.Add("thermoHead", thermoHead);
+                settings.Add("basicSettings", form.basicSettings.SelectedItem.ToString());
+                settings.Add("thermoHead", thermoHead);
                 //And now we can fill the Field
-                descr.entity.Set(f, s1);
+                descr.entity.Set(f, settings);
             }
             //Возвращем
             return descr;

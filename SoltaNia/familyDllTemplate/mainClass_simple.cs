@@ -62,19 +62,19 @@ namespace familyDllTemplate
         {
             List<parameter> parameters = base.getParameters();
 
-            parameter v = new parameter();
-            v.name = CommonUtils.getKvsParameterName();
-            v.value = form.kvs.Text;
-            v.type = CommonUtils.getNumberTypeName();
-            v.isSymbolParam = false;
-            parameters.Add(v);
+            parameter kvs = new parameter();
+            kvs.name = CommonUtils.getKvsParameterName();
+            kvs.value = form.kvs.Text;
+            kvs.type = CommonUtils.getNumberTypeName();
+            kvs.isSymbolParam = false;
+            parameters.Add(kvs);
 
-            parameter f = new parameter();
-            f.name = CommonUtils.getFlowParameterName();
-            f.value = form.rate.Text;
-            f.type = CommonUtils.getNumberTypeName();
-            f.isSymbolParam = false;
-            parameters.Add(f);
+            parameter flow = new parameter();
+            flow.name = CommonUtils.getFlowParameterName();
+            flow.value = form.rate.Text;
+            flow.type = CommonUtils.getNumberTypeName();
+            flow.isSymbolParam = false;
+            parameters.Add(flow);
 
             parameters.AddRange(DBUtils.getParameters(Convert.ToInt32((form.familySymbols.SelectedItem as familySymbolsDescr).ID)));
 

@@ -134,7 +134,7 @@ namespace familyDllTemplate
 					string familySymbolID = entity.Get<string>("familySymbolID");
 					form.setFamilySymbolComboBox(familySymbolID);
 
-					IDictionary<string, string> settingsDict = getSettingsDictFromEntity(entity) as IDictionary<string, string>;
+					IDictionary<string, string> settingsDict = getSettingsDictFromEntity(entity);
 					if (settingsDict == null)
 						{
 						MessageBox.Show("Не удалось получить значение настроек элемента. Будут использованы значения по-умолчанию.", "Ошибка!", MessageBoxButtons.OK);

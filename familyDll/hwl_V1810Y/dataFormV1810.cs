@@ -440,8 +440,8 @@ namespace familyDllTemplate
             commentTextBox.Text = DBUtils.getFamilySymbolComment(selected.ID);
             descriptionTextbox.Text = DBUtils.getFamilySymbolDescription(selected.ID);
 
-            String rateString2 = rate.Text.Trim();
-            if (rateString2 != "" && rateString2 != "0")
+            String rateString = rate.Text.Trim();
+            if (rateString != "" && rateString != "0")
                 dropButton_Click(this, null);
         }
 
@@ -500,8 +500,8 @@ namespace familyDllTemplate
             }
             kvs.Text = settings[familySymbols.SelectedItem.ToString()][basicSettings.SelectedItem.ToString()];
             
-            String rateString2 = rate.Text.Trim();
-            if (rateString2 != "" && rateString2 != "0")
+            String rateString = rate.Text.Trim();
+            if (rateString != "" && rateString != "0")
                 dropButton_Click(this, null);
         }
 

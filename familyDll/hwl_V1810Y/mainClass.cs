@@ -163,8 +163,7 @@ namespace familyDll
                         form.dropButton_Click(this, null);
 
                     // set thermal actuator
-                    object oSettings = getSettingsDictFromEntity(schemaEntity);
-                    Dictionary<String, String> settings = oSettings as Dictionary<String, String>;
+                    Dictionary<String, String> settings = getSettingsDictFromEntity(schemaEntity) as Dictionary<String, String>;
                     if (settings == null)
                     {
                         MessageBox.Show("Не удалось получить значение настроек элемента. Будут использованы значения по-умолчанию.", "Ошибка!");

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using SoltaNia;
-using System.Data.OleDb;
 using familyDllTemplate;
 
 namespace familyDll

@@ -10,22 +10,22 @@ namespace familyDll
         {
             Dictionary<string, Dictionary<string, string>> res = new Dictionary<string, Dictionary<string, string>>();
 
-            Dictionary<string, string> elem = new Dictionary<string, string>();
-            elem.Add("1К", "0,7");
-            elem.Add("2К", "1,25");
-            elem.Add("3К", "1,8");
-            elem.Add("5К", "3,0");
-            elem.Add("7К", "3,5");
-            elem.Add("Значение Kvs", "5,0");
+            Dictionary<string, string> settings = new Dictionary<string, string>();
+            settings.Add("1К", "0,7");
+            settings.Add("2К", "1,25");
+            settings.Add("3К", "1,8");
+            settings.Add("5К", "3,0");
+            settings.Add("7К", "3,5");
+            settings.Add("Значение Kvs", "5,0");
 
-            res.Add("V2050EH015", elem);
+            res.Add("V2050EH015", settings);
 
-            elem = new Dictionary<string, string>(elem);
-            elem["7К"] = "4,3";
-            elem["Значение Kvs"] = "7,0";
+            settings = new Dictionary<string, string>(settings);
+            settings["7К"] = "4,3";
+            settings["Значение Kvs"] = "7,0";
 
-            res.Add("V2050EH020", elem);
-            res.Add("V2050EH025", elem);
+            res.Add("V2050EH020", settings);
+            res.Add("V2050EH025", settings);
 
             return res;
         }

@@ -9,7 +9,7 @@ namespace familyDll
         {
             #region Класс Типоразмера
             
-            Dictionary<string, Dictionary<string, string>> setType = new Dictionary<string, Dictionary<string, string>>();
+            Dictionary<string, Dictionary<string, string>> symbolsSettings = new Dictionary<string, Dictionary<string, string>>();
             
             // Типоразмер со всеми параметрами
             Dictionary<string, string> typeSize0010 = new Dictionary<string, string>() {        
@@ -22,19 +22,19 @@ namespace familyDll
                 {"3 оборота", "1,25"},
                 {"4 оборота (открыт)", "1,40"}
             };
-            setType.Add("V2420D0010", typeSize0010);
+            symbolsSettings.Add("V2420D0010", typeSize0010);
 
             Dictionary<string, string> typeSize0015 = new Dictionary<string, string>(typeSize0010);
             typeSize0015["4 оборота (открыт)"] = "1,45";
-            setType.Add("V2420D0015", typeSize0015);
+            symbolsSettings.Add("V2420D0015", typeSize0015);
 
             Dictionary<string, string> typeSize0020 = new Dictionary<string, string>(typeSize0015);
             typeSize0020["4 оборота (открыт)"] = "1,50";
-            setType.Add("V2420D0020", typeSize0020);
+            symbolsSettings.Add("V2420D0020", typeSize0020);
 
             #endregion
 
-            return setType;
+            return symbolsSettings;
         }
 
         public override string getFamilyName()

@@ -16,13 +16,13 @@ namespace familyDll
                 {"открыт = Kvs", "0,62"}
             };
 
-            Dictionary<string, Dictionary<string, string>> v310e_bandbody = new Dictionary<string, Dictionary<string, string>>
+            Dictionary<string, Dictionary<string, string>> symbolsSettings = new Dictionary<string, Dictionary<string, string>>
             {
                 { "V310EBB10", v310e_settings },
 
                 { "V310EBB15", v310e_settings },
             };
-            return v310e_bandbody;
+            return symbolsSettings;
         }
 
         public override string getFamilyName()

@@ -5,7 +5,6 @@ namespace familyDll
 {
     public class mainClass : familyDllTemplate.mainClass_simple
     {
-        #region Universal (copied per family)
         public override object getSettings()
         {
             System.Collections.Generic.Dictionary<string, string> tdict = new System.Collections.Generic.Dictionary<string, string>();
@@ -17,7 +16,6 @@ namespace familyDll
             tdict["V5001SY2050"] = "48,8";
             return tdict;
         }
-        #endregion Universal
 
         public override string getFamilyName()
         {

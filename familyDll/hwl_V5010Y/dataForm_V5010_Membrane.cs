@@ -121,32 +121,32 @@ namespace familyDllTemplate
             if (!validate())
                 return;
 
-            double rate_newvar = 0.0;
-            double drop_temp = 0.0;
-            double density_temp = 0.0;
-            if (!CommonUtils.str2Double(rate.Text, ref rate_newvar))
+            double rateValue = 0.0;
+            double dropValue = 0.0;
+            double densityValue = 0.0;
+            if (!CommonUtils.str2Double(rate.Text, ref rateValue))
                 return;
-            if (!CommonUtils.str2Double(drop.Text, ref drop_temp))
+            if (!CommonUtils.str2Double(drop.Text, ref dropValue))
                 return;
-            if (!CommonUtils.str2Double(density.Text, ref density_temp))
+            if (!CommonUtils.str2Double(density.Text, ref densityValue))
                 return;
             //вначале ищем подходящую мембрану
-            rate_newvar *= density_temp / 1000.0;
-            if (drop_temp < 100 || drop_temp > 600)
+            rateValue *= densityValue / 1000.0;
+            if (dropValue < 100 || dropValue > 600)
             {
                 TaskDialog.Show("Внимание!", "Не удалось подобрать подходящую мембрану, исходя из условий", TaskDialogCommonButtons.Ok);
                 return;
             }
             //вначале ищем подходящий клапан
             bool found = false;
-            int temp = familySymbols.SelectedIndex;
-            while (!found && temp < familySymbols.Items.Count)
+            int index = familySymbols.SelectedIndex;
+            while (!found && index < familySymbols.Items.Count)
             {
-                CommonUtils.minMaxPair values = table[familySymbols.Items[temp].ToString()];
-                if ((rate_newvar >= values.min) && (rate_newvar <= values.max))
+                CommonUtils.minMaxPair values = table[familySymbols.Items[index].ToString()];
+                if ((rateValue >= values.min) && (rateValue <= values.max))
                     found = true;
                 else
-                    temp++;
+                    index++;
             }
 
             if (!found)
@@ -154,12 +154,12 @@ namespace familyDllTemplate
                 TaskDialog.Show("Внимание!", "Не удалось подобрать подходящий клапан, исходя из условий", TaskDialogCommonButtons.Ok);
                 return;
             }
-            if (drop_temp <= 300)
+            if (dropValue <= 300)
                 membrane.SelectedIndex = 0;
             else
                 membrane.SelectedIndex = 1;
                 
-            familySymbols.SelectedIndex = temp;
+            familySymbols.SelectedIndex = index;
         }
     }
 }

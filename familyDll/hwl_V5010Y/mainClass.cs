@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Security.Permissions;
 
 using SoltaNia;
 using familyDllTemplate;
@@ -118,12 +115,12 @@ namespace familyDll
             kvs.isSymbolParam = false;
             result.Add(kvs);
             //flow (из формы)
-            parameter newrate = new parameter();
-            newrate.name = CommonUtils.getFlowParameterName();
-            newrate.value = form.rate.Text;
-            newrate.type = CommonUtils.getNumberTypeName();
-            newrate.isSymbolParam = false;
-            result.Add(newrate);
+            parameter flow = new parameter();
+            flow.name = CommonUtils.getFlowParameterName();
+            flow.value = form.rate.Text;
+            flow.type = CommonUtils.getNumberTypeName();
+            flow.isSymbolParam = false;
+            result.Add(flow);
             
             // все остальные
             result.AddRange(DBUtils.getParameters(Convert.ToInt32((form.familySymbols.SelectedItem as familySymbolsDescr).ID)) );
@@ -149,9 +146,9 @@ namespace familyDll
                 result.familySymbolDisplayName = (form.familySymbols.SelectedItem as familySymbolsDescr).familySymbolDisplayName;
                 result.familySymbolID = (form.familySymbols.SelectedItem as familySymbolsDescr).ID;
                 result.familySymbolName = DBUtils.getSingleValueStringOrEmpty("familySymbols", "symbolName", " Id=" + result.familySymbolID);
-                Field pipeSettingsField = result.entity.Schema.GetField("ElementSettings");
-                IDictionary<string, string> ElementSettingsData = new Dictionary<string, string>();
-                result.entity.Set<IDictionary<string, string>>(pipeSettingsField, ElementSettingsData);
+                Field settingsField = result.entity.Schema.GetField("ElementSettings");
+                IDictionary<string, string> elementSettings = new Dictionary<string, string>();
+                result.entity.Set<IDictionary<string, string>>(settingsField, elementSettings);
                 result.familySymbolDisplayNameSuffix = form.membrane.SelectedItem.ToString().Substring(6);
                 
             }
@@ -194,10 +191,10 @@ namespace familyDll
                     form.setFamilySymbolComboBox(_symbolID);
                     //read other data
                     form.rate.Text = "0";//по-умолчанию расход равен нулю, то есть вычислять его не надо
-                    Autodesk.Revit.DB.Parameter _newrate = element.get_Parameter(CommonUtils.getFlowParameterName());
-                    if (_newrate != null)
-                        if (_newrate.HasValue)
-                            form.rate.Text = _newrate.AsString();
+                    Autodesk.Revit.DB.Parameter flowParameter = element.get_Parameter(CommonUtils.getFlowParameterName());
+                    if (flowParameter != null)
+                        if (flowParameter.HasValue)
+                            form.rate.Text = flowParameter.AsString();
                     if ((element as FamilyInstance).Symbol.Name.EndsWith("C0306"))
                         form.membrane.SelectedIndex = 1;
                     else

@@ -8,15 +8,15 @@ namespace familyDll
     {
         public override object getSettings()
         {
-            Dictionary<string, string> gg = new Dictionary<string, string>();
+            Dictionary<string, string> settings = new Dictionary<string, string>();
 
-            gg["V5100Y0010"] = "2,5";
-            gg["V5100Y0015"] = "2,5";
-            gg["V5100Y0020"] = "7,0";
-            gg["V5100Y0025"] = "7,0";
-            gg["V5100Y0032"] = "22,0";
-            gg["V5100Y0040"] = "22,0";
-            return gg;
+            settings["V5100Y0010"] = "2,5";
+            settings["V5100Y0015"] = "2,5";
+            settings["V5100Y0020"] = "7,0";
+            settings["V5100Y0025"] = "7,0";
+            settings["V5100Y0032"] = "22,0";
+            settings["V5100Y0040"] = "22,0";
+            return settings;
         }
 
         public override string getFamilyName()

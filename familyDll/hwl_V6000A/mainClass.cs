@@ -11,7 +11,6 @@ namespace familyDll
         {
             Dictionary<string, Dictionary<string, string>> completeData = new Dictionary<string, Dictionary<string, string>>();
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data = new Dictionary<string, string>();
             data["0,5"] = "0,13";
             data["1,0"] = "0,26";
             data["1,5"] = "0,37";
