@@ -146,9 +146,9 @@ namespace SoltaNia
             MemoryStream mStream = new MemoryStream();
             if (familyName.Length == 0 || GUID.Length == 0 || filePath.Length == 0) return false;
             if (preview != null) preview.Save(mStream, System.Drawing.Imaging.ImageFormat.Bmp);
-            string command = string.Format(@"UPDATE families SET GUID=@guid, Path=@path, Comment=@comment, 
+            string command = @"UPDATE families SET GUID=@guid, Path=@path, Comment=@comment, 
                                                     Preview=@preview, PreviewSize=@previewSize, description=@description
-                                                    WHERE Name = @name");
+                                                    WHERE Name = @name";
             MySqlCommand cmd = new MySqlCommand(command, conn);
             cmd.Parameters.AddWithValue("@guid", GUID);
             cmd.Parameters.AddWithValue("@path", filePath);
@@ -165,8 +165,8 @@ namespace SoltaNia
             MemoryStream mStream = new MemoryStream();
             if (familyName.Length == 0 || GUID.Length == 0 || filePath.Length == 0) return false;
             if (preview != null) preview.Save(mStream, System.Drawing.Imaging.ImageFormat.Bmp);
-            string command = string.Format(@"INSERT INTO families (Name, GUID, Path, Comment, Preview, PreviewSize, description)
-                                                    VALUES (@name, @guid, @path, @comment, @preview, @previewSize, @description)");
+            string command = @"INSERT INTO families (Name, GUID, Path, Comment, Preview, PreviewSize, description)
+                                                    VALUES (@name, @guid, @path, @comment, @preview, @previewSize, @description)";
             MySqlCommand cmd = new MySqlCommand(command, conn);
             cmd.Parameters.AddWithValue("@name", familyName);
             cmd.Parameters.AddWithValue("@guid", GUID);
@@ -192,8 +192,8 @@ namespace SoltaNia
             MemoryStream mStream = new MemoryStream();
             if (familyId.Length == 0 || displayName.Length == 0 || GUID.Length == 0 || symbolName.Length == 0) return false;
             if (graph != null) graph.Save(mStream, System.Drawing.Imaging.ImageFormat.Bmp);
-            string command = string.Format(@"INSERT INTO familySymbols (familyId, displayName, GUID, Comment, Graph, GraphSize, description, symbolName)
-                                                VALUES (@familyId, @displayName, @guid, @comment, @graph, @graphSize, @description, @symbolName)");
+            string command = @"INSERT INTO familySymbols (familyId, displayName, GUID, Comment, Graph, GraphSize, description, symbolName)
+                                                VALUES (@familyId, @displayName, @guid, @comment, @graph, @graphSize, @description, @symbolName)";
             MySqlCommand cmd = new MySqlCommand(command, conn);
             cmd.Parameters.AddWithValue("@familyId", Convert.ToInt32(familyId));
             cmd.Parameters.AddWithValue("@displayName", displayName);
@@ -211,9 +211,9 @@ namespace SoltaNia
             MemoryStream mStream = new MemoryStream();
             if (displayName.Length == 0 || GUID.Length == 0) return false;
             if (graph != null) graph.Save(mStream, System.Drawing.Imaging.ImageFormat.Bmp);
-            string command = string.Format(@"UPDATE familySymbols SET displayName=@displayName, GUID=@guid, Comment=@comment,
+            string command = @"UPDATE familySymbols SET displayName=@displayName, GUID=@guid, Comment=@comment,
                                                 Graph=@graph, GraphSize=@graphSize, description=@description
-                                                WHERE Id=@id");
+                                                WHERE Id=@id";
             MySqlCommand cmd = new MySqlCommand(command, conn);
             cmd.Parameters.AddWithValue("@displayName", displayName);
             cmd.Parameters.AddWithValue("@guid", GUID);
@@ -226,7 +226,6 @@ namespace SoltaNia
         }
 
         public static bool removeSymbol(int symbolId) {
-            MySqlConnection conn = new MySqlConnection(getConnString());
             string command = string.Format("DELETE FROM familySymbols WHERE Id = {0}", symbolId);
             return _executeSQLCommand(command);
         }
@@ -234,8 +233,8 @@ namespace SoltaNia
         public static bool insertParameter(int familySymbolId, int parameterTypeId, string name, string value, bool isFamilySymbolParam) {
             MySqlConnection conn = new MySqlConnection(getConnString());
             if (name.Length == 0 || value.Length == 0) return false;
-            string command = string.Format(@"INSERT INTO parameters (name, idParameterType, Value, idFamilySymbol, isFamilySymbolParam)
-                                                    VALUES (@name, @idParameterType, @value, @idFamilySymbol, @isFamilySymbolParam)");
+            string command = @"INSERT INTO parameters (name, idParameterType, Value, idFamilySymbol, isFamilySymbolParam)
+                                                    VALUES (@name, @idParameterType, @value, @idFamilySymbol, @isFamilySymbolParam)";
             MySqlCommand cmd = new MySqlCommand(command, conn);
             cmd.Parameters.AddWithValue("@name", name);
             cmd.Parameters.AddWithValue("@idParameterType", parameterTypeId);
@@ -255,8 +254,8 @@ namespace SoltaNia
 
         public static bool updateParameter(string id, string parameterTypeId, string name, string value, bool isFamilySymbolParam) {
             MySqlConnection conn = new MySqlConnection(getConnString());
-            string command = string.Format(@"UPDATE parameters SET Name=@Name, value=@value, idParameterType=@idParameterType, isFamilySymbolParam=@isFamilySymbolParam  
-                                                WHERE id=@id");
+            string command = @"UPDATE parameters SET Name=@Name, value=@value, idParameterType=@idParameterType, isFamilySymbolParam=@isFamilySymbolParam  
+                                                WHERE id=@id";
             MySqlCommand cmd = new MySqlCommand(command, conn);
             cmd.Parameters.AddWithValue("@Name", name);
             cmd.Parameters.AddWithValue("@value", value);
@@ -274,8 +273,7 @@ namespace SoltaNia
             MySqlDataReader MyDBReader = null;
             try {
                 conn.Open();
-                string command = "";
-                command = string.Format(@"SELECT Parameters.Id, Parameters.Name, Parameters.Value, Parameters.isFamilySymbolParam, Paramtypes.Name AS TypeName
+                string command = string.Format(@"SELECT Parameters.Id, Parameters.Name, Parameters.Value, Parameters.isFamilySymbolParam, Paramtypes.Name AS TypeName
                                             FROM Parameters JOIN Paramtypes ON Parameters.idParameterType = Paramtypes.id
                                             WHERE Parameters.idFamilySymbol = {0}", familySymbolId);
                 MySqlCommand cmd = new MySqlCommand(command, conn);

@@ -190,7 +190,7 @@ namespace SoltaNia
             ElementId elementId = null;
             Transaction t = new Transaction(doc);
             if (filtered.Count() > 0)
-                elementId = (filtered.First() as FamilySymbol).Id;
+                elementId = filtered.First().Id;
             else
                 return;
             if (doc.IsModifiable) // the caller's transaction is open: another cannot start inside it

@@ -93,7 +93,7 @@ namespace familyDllTemplate
         virtual public List<parameter> getParameters()
         {
             List<parameter> ret = new List<parameter>();
-            ret.Add(new parameter("", "URL", "Строка", "http://www.valves.example", true));
+            ret.Add(new parameter("", "URL", CommonUtils.getStringTypeName(), "http://www.valves.example", true));
             return ret;
         }
 
