@@ -58,7 +58,7 @@ namespace SoltaNia
             familyFile.Text = DBUtils.getSingleValueStringOrEmpty("families", "Path", condition);
             familyDescription.Text = DBUtils.getSingleValueStringOrEmpty("families", "description", condition);
             familyComment.Text = DBUtils.getSingleValueStringOrEmpty("families", "Comment", condition);
-            preview.Image = DBUtils.getPreview(familyGUID.Text);
+            _showImage(preview, DBUtils.getPreview(familyGUID.Text));
             _loadSymbols("");
         }
 
@@ -70,7 +70,7 @@ namespace SoltaNia
             familyFile.Text = "";
             familyDescription.Text = "";
             familyComment.Text = "";
-            preview.Image = null;
+            _showImage(preview, null);
             _loadSymbols("");
         }
 
@@ -129,7 +129,7 @@ namespace SoltaNia
             Bitmap bmp = _chooseImage();
             if (bmp == null)
                 return;
-            preview.Image = bmp;
+            _showImage(preview, bmp);
             if (familiesList.SelectedIndex != -1)
                 DBUtils.setPreview(familyGUID.Text, bmp);
         }
@@ -163,7 +163,7 @@ namespace SoltaNia
             symbolGUID.Text = DBUtils.getSingleValueStringOrEmpty("familysymbols", "GUID", condition);
             symbolDescription.Text = DBUtils.getSingleValueStringOrEmpty("familysymbols", "description", condition);
             symbolComment.Text = DBUtils.getSingleValueStringOrEmpty("familysymbols", "Comment", condition);
-            graph.Image = DBUtils.getGraph(_symbolID());
+            _showImage(graph, DBUtils.getGraph(_symbolID()));
             _loadParameters();
         }
 
@@ -175,7 +175,7 @@ namespace SoltaNia
             symbolGUID.Text = Guid.NewGuid().ToString().ToUpper();
             symbolDescription.Text = "";
             symbolComment.Text = "";
-            graph.Image = null;
+            _showImage(graph, null);
             _loadParameters();
         }
 
@@ -199,7 +199,7 @@ namespace SoltaNia
         private void saveSymbolButton_Click(object sender, EventArgs e)
         {
             if (symbolsList.SelectedIndex != -1 && _symbolFilled()
-                && DBUtils.updateSymbol(Convert.ToInt32(_symbolID()), displayName.Text, symbolGUID.Text, symbolComment.Text, graph.Image, symbolDescription.Text))
+                && DBUtils.updateSymbol(Convert.ToInt32(_symbolID()), displayName.Text, symbolGUID.Text, symbolComment.Text, graph.Image, symbolDescription.Text, symbolName.Text))
                 _loadSymbols(displayName.Text);
         }
 
@@ -214,7 +214,7 @@ namespace SoltaNia
             Bitmap bmp = _chooseImage();
             if (bmp == null)
                 return;
-            graph.Image = bmp;
+            _showImage(graph, bmp);
             if (symbolsList.SelectedIndex != -1)
                 DBUtils.setGraph(_symbolID(), bmp);
         }
@@ -305,13 +305,24 @@ namespace SoltaNia
                 return null;
             try
             {
-                return new Bitmap(dialog.FileName);
+                return new Bitmap(new MemoryStream(File.ReadAllBytes(dialog.FileName))); // из памяти: выбранный файл не остаётся открытым
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Показывает новое изображение и освобождает прежнее
+        /// </summary>
+        private static void _showImage(PictureBox box, Image image)
+        {
+            Image old = box.Image;
+            box.Image = image;
+            if (old != null && old != image)
+                old.Dispose();
         }
     }
 }

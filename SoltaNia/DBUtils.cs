@@ -206,13 +206,13 @@ namespace SoltaNia
             return _executeSQLCommand(cmd);
         }
 
-        public static bool updateSymbol(int symbolId, string displayName, string GUID, string comment, Image graph, string description) {
+        public static bool updateSymbol(int symbolId, string displayName, string GUID, string comment, Image graph, string description, string symbolName) {
             MySqlConnection conn = new MySqlConnection(getConnString());
             MemoryStream mStream = new MemoryStream();
             if (displayName.Length == 0 || GUID.Length == 0) return false;
             if (graph != null) graph.Save(mStream, System.Drawing.Imaging.ImageFormat.Bmp);
             string command = @"UPDATE familySymbols SET displayName=@displayName, GUID=@guid, Comment=@comment,
-                                                Graph=@graph, GraphSize=@graphSize, description=@description
+                                                Graph=@graph, GraphSize=@graphSize, description=@description, symbolName=@symbolName
                                                 WHERE Id=@id";
             MySqlCommand cmd = new MySqlCommand(command, conn);
             cmd.Parameters.AddWithValue("@displayName", displayName);
@@ -222,6 +222,7 @@ namespace SoltaNia
             cmd.Parameters.AddWithValue("@graphSize", graph == null ? 0 : mStream.Length);
             cmd.Parameters.AddWithValue("@description", description);
             cmd.Parameters.AddWithValue("@Id", symbolId);
+            cmd.Parameters.AddWithValue("@symbolName", symbolName);
             return _executeSQLCommand(cmd);
         }
 
@@ -418,7 +419,7 @@ namespace SoltaNia
                 MyDBReader = cmd.ExecuteReader();
                 if (MyDBReader.HasRows) {
                     while (MyDBReader.Read()) {
-                        values.Add(MyDBReader.GetString(MyDBReader.GetOrdinal(field)));
+                        values.Add(MyDBReader.IsDBNull(MyDBReader.GetOrdinal(field)) ? "" : MyDBReader.GetString(MyDBReader.GetOrdinal(field)));
                     }
                 }
             } catch {

@@ -116,7 +116,7 @@ namespace SoltaNia
                 symbol = newSymbol;
             else
                 symbol = null;
-            return true;
+            return symbol != null;
         }
         private FamilySymbol getNewSymbol(Document doc, FamilySymbol originSymbol, string newSymbolName)
         {
@@ -139,7 +139,10 @@ namespace SoltaNia
                     if (p != null)
                         setParameter(p, tempParam.type, tempParam.value);
                 }
-                catch { }
+                catch (Exception e)
+                {
+                    MessageBox.Show("Не удалось установить параметр \"" + tempParam.name + "\": " + e.Message, "Ошибка!", MessageBoxButtons.OK);
+                }
             }
         }
         private void setParameter(Parameter p, string paramType, string value)
@@ -292,6 +295,7 @@ namespace SoltaNia
             }
             catch
             {
+                trans.RollBack();
                 return false;
             }
 
@@ -308,7 +312,7 @@ namespace SoltaNia
         private bool addAndSetEntity(familyDllTemplate.familyInstanceDescription instanceDescription, Document doc)
         {
             Entity entity = instanceDescription.entity;
-            if (entity == null || _added_element_ids.Capacity == 0)
+            if (entity == null || _added_element_ids.Count == 0)
                 return false;
             Transaction trans = new Transaction(doc);
             try

@@ -47,6 +47,7 @@ namespace SoltaNia
             hwnd = new WindowHandle(h);
 
             f.ShowDialog(hwnd);
+            f.Dispose();
 
             return Result.Succeeded;
         }

@@ -31,7 +31,7 @@ namespace SoltaNia
             InitializeComponent();
             familyTemplates = CommonUtils.getFamiliesListFromDlls();
             MySqlConnection conn = new MySqlConnection(DBUtils.getConnString());
-            conn.Open();
+            try { conn.Open(); } catch (MySqlException) { } // the database is down: MainForm_Load says so
             foreach (familyDllTemplate.familyTemplate t in familyTemplates.ToArray())
             {
                 Image img = t.getPreview(conn);
@@ -43,6 +43,7 @@ namespace SoltaNia
                 else
                     familyTemplates.Remove(t); // the list's indices index familyTemplates
             }
+            conn.Dispose();
             currentTemplate = null;
             selectedElement = null;
             formMode = _formMode.insertMode;

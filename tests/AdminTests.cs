@@ -62,12 +62,15 @@ namespace SoltaNia.Tests
                     set(form, "paramValue", "20");
                     Ui.click(form, "addParamButton");
                     Assert.Equal(new object[] { "Ду = 20" }, Ui.get<ListBox>(form, "parametersList").Items.Cast<object>());
+                    set(form, "symbolName", "V2495EX020R");
+                    Ui.click(form, "saveSymbolButton");
                     Ui.click(form, "closeButton");
                 });
 
                 Assert.Equal(new Size(20, 20), DBUtils.getPreview(newGuid).Size);
                 string symbolId = DBUtils.getFamilySymbolsAndIDs(newGuid)["V2495EX020"];
                 Assert.Equal(new Size(40, 30), DBUtils.getGraph(symbolId).Size);
+                Assert.Equal("V2495EX020R", DBUtils.getSingleValueStringOrEmpty("familysymbols", "symbolName", "ID = " + symbolId));
                 Assert.Equal("Ду", Assert.Single(DBUtils.getParameters(Convert.ToInt32(symbolId))).name);
 
                 Ui.drive(() =>
@@ -117,14 +120,21 @@ namespace SoltaNia.Tests
         {
             int count = DBUtils._getStringField("families", "Name", "").Count;
             string text = "";
+            Form shown = null;
+            Image shownPreview = null;
             admin(form =>
             {
+                shown = form;
+                select(form, "familiesList", "V1810Y");
+                shownPreview = Ui.get<PictureBox>(form, "preview").Image;
                 Ui.click(form, "newFamilyButton");
                 set(form, "familyFile", "V2495EX.rfa");
                 Ui.click(form, "addFamilyButton");
                 Ui.click(form, "closeButton");
             }, box => text = Ui.message(box));
             Assert.Contains("Необходимо заполнить поле \"Имя\"!", text);
+            Assert.True(shown.IsDisposed);
+            Assert.Throws<ArgumentException>(() => shownPreview.Width); // the image replaced on the form is freed
             Assert.Equal(count, DBUtils._getStringField("families", "Name", "").Count);
         }
     }

@@ -70,7 +70,9 @@ namespace SoltaNia.Tests
             Assert.Equal("Комментарий семейства", DBUtils.getFamilySymbolComment(symbolId));
             Assert.Equal("Описание семейства", DBUtils.getFamilySymbolDescription(symbolId));
 
-            Assert.True(DBUtils.updateSymbol(Convert.ToInt32(symbolId), "Тип 1", guid, "Свой", null, "Своё"));
+            Assert.Equal(new[] { "" }, DBUtils._getStringField("familysymbols", "description", "ID = " + symbolId)); // NULL reads as empty
+
+            Assert.True(DBUtils.updateSymbol(Convert.ToInt32(symbolId), "Тип 1", guid, "Свой", null, "Своё", "Тип Revit 2"));
             Assert.Equal("Свой", DBUtils.getFamilySymbolComment(symbolId));
             Assert.Equal("Своё", DBUtils.getFamilySymbolDescription(symbolId));
             Assert.Null(DBUtils.getGraph(symbolId));
